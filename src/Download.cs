@@ -1,0 +1,46 @@
+using System;
+using System.Net;
+using System.Windows.Forms;
+using System.IO;
+
+namespace ValviTo
+{
+	public class Download
+	{
+		public void DownloadFile(string URL, string filename, ProgressBar prog)
+		{
+			try
+			{
+				HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(URL);
+				HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
+				long contentLength = httpWebResponse.ContentLength;
+				if (prog != null)
+				{
+					prog.Maximum = (int)contentLength;
+				}
+				Stream responseStream = httpWebResponse.GetResponseStream();
+				Stream stream = new FileStream(filename, FileMode.Create);
+				long totalRead = 0L;
+				byte[] buffer = new byte[1024];
+				int currOffset = responseStream.Read(buffer, 0, buffer.Length);
+				while (currOffset > 0)
+				{
+					totalRead = currOffset + totalRead;
+					Application.DoEvents();
+					stream.Write(buffer, 0, currOffset);
+					if (prog != null)
+					{
+						prog.Value = (int)totalRead;
+					}
+					currOffset = responseStream.Read(buffer, 0, buffer.Length);
+				}
+				stream.Close();
+				responseStream.Close();
+			}
+			catch (Exception)
+			{
+				throw;
+			}
+		}
+	}
+}
