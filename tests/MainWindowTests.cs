@@ -11,23 +11,7 @@ namespace ValviTo.Tests
 		{
 			win_main main = new win_main();
 			main.Show();
-			Form opened = null;
-			Timer timer = new Timer();
-			timer.Interval = 100;
-			timer.Tick += delegate
-			{
-				foreach (Form form in Application.OpenForms)
-				{
-					if (form is m_update)
-					{
-						timer.Stop();
-						opened = form;
-						form.Close();
-						return;
-					}
-				}
-			};
-			timer.Start();
+			ModalCloser closer = new ModalCloser();
 			foreach (ToolStripItem item in main.MainMenuStrip.Items)
 			{
 				if (item.Text == "软件升级")
@@ -35,9 +19,9 @@ namespace ValviTo.Tests
 					item.PerformClick();
 				}
 			}
-			timer.Stop();
+			closer.Dispose();
 			main.Close();
-			Assert.NotNull(opened);
+			Assert.IsType<m_update>(closer.Closed);
 		}
 
 		[Fact]
