@@ -8,8 +8,6 @@ namespace ValviTo
 		[STAThread]
 		private static void Main()
 		{
-			Application.EnableVisualStyles();
-			Application.SetCompatibleTextRenderingDefault(false);
 			Application.Run(new win_main());
 		}
 	}
