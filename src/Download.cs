@@ -14,7 +14,7 @@ namespace ValviTo
 				HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(URL);
 				HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
 				long contentLength = httpWebResponse.ContentLength;
-				if (prog != null)
+				if (prog != null && contentLength >= 0L)
 				{
 					prog.Maximum = (int)contentLength;
 				}
@@ -28,7 +28,7 @@ namespace ValviTo
 					totalRead = currOffset + totalRead;
 					Application.DoEvents();
 					stream.Write(buffer, 0, currOffset);
-					if (prog != null)
+					if (prog != null && contentLength >= 0L)
 					{
 						prog.Value = (int)totalRead;
 					}

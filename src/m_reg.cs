@@ -67,7 +67,10 @@ namespace ValviTo
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
-      new m_help().ShowDialog(this);
+      using (m_help help = new m_help())
+      {
+        help.ShowDialog(this);
+      }
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

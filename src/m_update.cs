@@ -54,6 +54,7 @@ namespace ValviTo
 				string message = "";
 				WebClient webClient = new WebClient();
 				byte[] bytes = webClient.DownloadData(config.verUpdateUrl);
+				webClient.Dispose();
 				string content = Encoding.Default.GetString(bytes);
 				string lowerContent = content.ToLower();
 				string[] entries = lowerContent.Split(new char[]
@@ -77,6 +78,8 @@ namespace ValviTo
 					string downUrl = fields[2].Replace("downfileurl=", "");
 					downUrl = downUrl.Replace("升级地址：", "");
 					downUrl = downUrl.Trim();
+					// 下载地址取原文，保留大小写
+					downUrl = content.Substring(lowerContent.IndexOf(downUrl, StringComparison.Ordinal), downUrl.Length);
 					if (softName == config.strApplicationNameEN.ToLower())
 					{
 						string newVer = softVer;
@@ -100,9 +103,10 @@ namespace ValviTo
 								{
 									Download download = new Download();
 									download.DownloadFile(downUrl, saveFileDialog.FileName, this.progressBar1);
+									this.DownFileName = saveFileDialog.FileName;
+									this.btnOpen.Enabled = true;
 								}
-								this.DownFileName = saveFileDialog.FileName;
-								this.btnOpen.Enabled = true;
+								saveFileDialog.Dispose();
 							}
 						}
 					}

@@ -16,6 +16,9 @@ namespace ValviTo.Tests
 
 		public readonly string Url = "http://127.0.0.1:" + TestServer.FreePort() + "/";
 
+		// false: answers with no Content-Length, as chunked.
+		public bool SendLength = true;
+
 		public TestServer(Dictionary<string, byte[]> files)
 		{
 			this.files = files;
@@ -51,7 +54,10 @@ namespace ValviTo.Tests
 				this.Requested.Add(path);
 			}
 			byte[] body = this.files[path];
-			context.Response.ContentLength64 = body.Length;
+			if (this.SendLength)
+			{
+				context.Response.ContentLength64 = body.Length;
+			}
 			context.Response.OutputStream.Write(body, 0, body.Length);
 			context.Response.Close();
 		}

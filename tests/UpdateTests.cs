@@ -28,6 +28,21 @@ namespace ValviTo.Tests
 		}
 
 		[Fact]
+		public void DownloadFileWithNoContentLengthStillSavesTheFile()
+		{
+			byte[] served = new byte[5000];
+			Dictionary<string, byte[]> files = new Dictionary<string, byte[]>();
+			files["/valvito2.0.exe"] = served;
+			string saved = Path.GetTempFileName();
+			using (TestServer server = new TestServer(files))
+			{
+				server.SendLength = false;
+				new Download().DownloadFile(server.Url + "valvito2.0.exe", saved, new ProgressBar());
+			}
+			Assert.Equal(served, File.ReadAllBytes(saved));
+		}
+
+		[Fact]
 		public void UpdateWhenTheListNamesTheInstalledVersionSaysSoAndDownloadsNothing()
 		{
 			Dictionary<string, byte[]> files = new Dictionary<string, byte[]>();
