@@ -39,7 +39,7 @@ namespace ValviTo
 			this.InitializeComponent();
 		}
 
-		private void m_reg_Load(object sender, EventArgs e)
+		private void m_update_Load(object sender, EventArgs e)
 		{
 			this.soft.Text = config.strApplicationNameCHS;
 			this.ver.Text = config.strApplicationVer;
@@ -228,10 +228,10 @@ namespace ValviTo
 			base.FormBorderStyle = FormBorderStyle.FixedDialog;
 			base.MaximizeBox = false;
 			base.MinimizeBox = false;
-			base.Name = "m_reg";
+			base.Name = "m_update";
 			base.StartPosition = FormStartPosition.CenterScreen;
 			this.Text = "软件升级";
-			base.Load += new EventHandler(this.m_reg_Load);
+			base.Load += new EventHandler(this.m_update_Load);
 			this.groupBox1.ResumeLayout(false);
 			this.groupBox1.PerformLayout();
 			base.ResumeLayout(false);
