@@ -61,10 +61,9 @@ namespace ValviTo
 				{
 					'★'
 				});
-				string[] entryList = entries;
-				for (int i = 0; i < entryList.Length; i++)
+				for (int i = 0; i < entries.Length; i++)
 				{
-					string entry = entryList[i];
+					string entry = entries[i];
 					string[] fields = entry.Split(new char[]
 					{
 						'|'
@@ -82,8 +81,7 @@ namespace ValviTo
 					downUrl = content.Substring(lowerContent.IndexOf(downUrl, StringComparison.Ordinal), downUrl.Length);
 					if (softName == config.strApplicationNameEN.ToLower())
 					{
-						string newVer = softVer;
-						if (newVer == config.strApplicationVer.ToLower())
+						if (softVer == config.strApplicationVer.ToLower())
 						{
 							message = "已经是最新版 " + config.strApplicationVer + " 无需升级.";
 							MessageBox.Show(message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -91,12 +89,12 @@ namespace ValviTo
 						else
 						{
 							message = "{0} {1}有新版本\r\n本地版本号是：{2}\r\n是否现在升级?";
-							message = string.Format(message, config.strApplicationNameCHS, newVer, config.strApplicationVer.ToLower());
+							message = string.Format(message, config.strApplicationNameCHS, softVer, config.strApplicationVer.ToLower());
 							if (MessageBox.Show(message, "询问", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 							{
 								SaveFileDialog saveFileDialog = new SaveFileDialog();
 								saveFileDialog.Title = "保存";
-								saveFileDialog.FileName = config.strApplicationNameCHS + newVer;
+								saveFileDialog.FileName = config.strApplicationNameCHS + softVer;
 								saveFileDialog.Filter = "应用程序|*.exe";
 								saveFileDialog.RestoreDirectory = true;
 								if (saveFileDialog.ShowDialog() == DialogResult.OK)
