@@ -22,17 +22,17 @@ namespace ValviTo
 				Stream stream = new FileStream(filename, FileMode.Create);
 				long totalRead = 0L;
 				byte[] buffer = new byte[1024];
-				int currOffset = responseStream.Read(buffer, 0, buffer.Length);
-				while (currOffset > 0)
+				int bytesRead = responseStream.Read(buffer, 0, buffer.Length);
+				while (bytesRead > 0)
 				{
-					totalRead = currOffset + totalRead;
+					totalRead = bytesRead + totalRead;
 					Application.DoEvents();
-					stream.Write(buffer, 0, currOffset);
+					stream.Write(buffer, 0, bytesRead);
 					if (prog != null && contentLength >= 0L)
 					{
 						prog.Value = (int)totalRead;
 					}
-					currOffset = responseStream.Read(buffer, 0, buffer.Length);
+					bytesRead = responseStream.Read(buffer, 0, buffer.Length);
 				}
 				stream.Close();
 				responseStream.Close();
