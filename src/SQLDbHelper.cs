@@ -65,7 +65,7 @@ namespace ValviTo
 
 		public static bool ExecuteSql(string p_strSql, string ConnectionString)
 		{
-			bool flag = false;
+			bool result = false;
 			using (SqlConnection sqlConnection = new SqlConnection(ConnectionString))
 			{
 				sqlConnection.Open();
@@ -78,11 +78,11 @@ namespace ValviTo
 					try
 					{
 						sqlCommand.ExecuteNonQuery();
-						flag = true;
+						result = true;
 					}
 					catch
 					{
-						flag = false;
+						result = false;
 					}
 					finally
 					{
@@ -90,7 +90,7 @@ namespace ValviTo
 						sqlConnection.Close();
 					}
 				}
-				return flag;
+				return result;
 			}
 		}
 	}
