@@ -74,7 +74,7 @@ namespace ValviTo
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    private void linkLabel2_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+    private void linktaobao_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
       Process.Start(config.Taobao_URL);
     }
@@ -336,7 +336,7 @@ namespace ValviTo
       this.linktaobao.TabIndex = 7;
       this.linktaobao.TabStop = true;
       this.linktaobao.Text = StringTable.eh1msj65w(1106);
-      this.linktaobao.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkLabel2_LinkClicked);
+      this.linktaobao.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linktaobao_LinkClicked);
       // 
       // label6
       // 
