@@ -25,7 +25,7 @@ namespace ValviTo
 				int bytesRead = responseStream.Read(buffer, 0, buffer.Length);
 				while (bytesRead > 0)
 				{
-					totalRead = bytesRead + totalRead;
+					totalRead += bytesRead;
 					Application.DoEvents();
 					stream.Write(buffer, 0, bytesRead);
 					if (prog != null && contentLength >= 0L)
